@@ -15,6 +15,8 @@ namespace Vdi3805Validator.Tests
             File.WriteAllText(Path.Combine(dir, "sub/bad.vdi"), header + "20261310");
             File.WriteAllText(Path.Combine(dir, "blatt2.vdi"), "010;2");
             File.WriteAllText(Path.Combine(dir, "short.vdi"), "010;1;x");
+            File.WriteAllText(Path.Combine(dir, "empty.vdi"), "");
+            File.WriteAllText(Path.Combine(dir, "nonumber.vdi"), "010");
 
             Assembly.Load("Vdi3805Validator").EntryPoint.Invoke(null, [new[] { dir }]);
 
@@ -23,6 +25,8 @@ namespace Vdi3805Validator.Tests
             Assert.Contains("'20261310'", Log("sub/bad"));
             Assert.Contains("Blattnummer '2' wird nicht unterstützt!", Log("blatt2"));
             Assert.Contains("Fehler: ", Log("short"));
+            Assert.Contains("Blattnummer '' wird nicht unterstützt!", Log("empty"));
+            Assert.Contains("Blattnummer '' wird nicht unterstützt!", Log("nonumber"));
         }
     }
 }

@@ -66,7 +66,7 @@ namespace Vdi3805Validator
                 var lib = new Vdi3805Library();
                 lib.Load(f);
 
-                var blattNummer = lib.Records.OfType<Vorlaufdatensatz>().First().BlattNummer;
+                var blattNummer = lib.Records.OfType<Vorlaufdatensatz>().FirstOrDefault()?.BlattNummer;
                 Log(new Vdi3805Message($"Blattnummer: {blattNummer}"), list);
 
                 if (lib.Versions.Any(v => v.SheetNumber == blattNummer))
