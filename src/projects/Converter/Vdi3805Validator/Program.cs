@@ -19,8 +19,8 @@ namespace Vdi3805Validator
             var fileNames = Directory.GetFiles(Path.GetDirectoryName(typeof(Program).Assembly.Location), "Dendrit.VDI3805.Validation.*.dll");
             foreach (var fileName in fileNames)
             {
-                var an = AssemblyName.GetAssemblyName(fileName);
-                var assembly = AppDomain.CurrentDomain.Load(an);
+                var assemblyName = AssemblyName.GetAssemblyName(fileName);
+                var assembly = AppDomain.CurrentDomain.Load(assemblyName);
                 assemblies.Add(assembly);
             }
 
